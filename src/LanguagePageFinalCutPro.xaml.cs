@@ -1,6 +1,5 @@
 using FinalCutPro.DataContext;
 using FinalCutPro.Entity;
-using FinalCutPro.ExtraFunctions;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;
@@ -465,11 +464,11 @@ namespace FinalCutPro
             List<LanguageSelectApp123FinalCutPro> query = new List<LanguageSelectApp123FinalCutPro>();
             // An empty slot compares the ID with null, which matches nothing, so that slot adds
             // nothing. Take(1) leaves at most one element, so SingleOrDefault cannot throw.
-            LanguageSelectApp123FinalCutPro s1 = list.AsQueryable().Where(x => x.IDLanguage123FinalCutPro == SelectedJob1FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
-            LanguageSelectApp123FinalCutPro s2 = list.AsQueryable().Where(x => x.IDLanguage123FinalCutPro == SelectedJob2FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
-            LanguageSelectApp123FinalCutPro s3 = list.AsQueryable().Where(x => x.IDLanguage123FinalCutPro == SelectedJob3FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
-            LanguageSelectApp123FinalCutPro s4 = list.AsQueryable().Where(x => x.IDLanguage123FinalCutPro == SelectedJob4FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
-            LanguageSelectApp123FinalCutPro s5 = list.AsQueryable().Where(x => x.IDLanguage123FinalCutPro == SelectedJob5FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
+            LanguageSelectApp123FinalCutPro s1 = list.Where(x => x.IDLanguage123FinalCutPro == SelectedJob1FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
+            LanguageSelectApp123FinalCutPro s2 = list.Where(x => x.IDLanguage123FinalCutPro == SelectedJob2FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
+            LanguageSelectApp123FinalCutPro s3 = list.Where(x => x.IDLanguage123FinalCutPro == SelectedJob3FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
+            LanguageSelectApp123FinalCutPro s4 = list.Where(x => x.IDLanguage123FinalCutPro == SelectedJob4FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
+            LanguageSelectApp123FinalCutPro s5 = list.Where(x => x.IDLanguage123FinalCutPro == SelectedJob5FinalCutPro?.IDLanguage123FinalCutPro).ToList().AsEnumerable().Take(1).ToList().SingleOrDefault();
 
             if (s1 != null) { query.Add(s1); }
             if (s2 != null) { query.Add(s2); }

@@ -166,7 +166,7 @@ namespace FinalCutPro
                     {
 
                     String json = Encoding.ASCII.GetString(file.DataArray);
-                    json = Decrypt(json, "");
+                    json = Decrypt(json, "ENCRYPTION_KEY_PLACEHOLDER");
                     if (json.Contains("GUIDFinalCutPro"))
                     {
                         List<QaALanguageUserFinalCutPro> elements = JsonConvert.DeserializeObject<List<QaALanguageUserFinalCutPro>>(json);

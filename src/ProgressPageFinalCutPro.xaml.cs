@@ -2,6 +2,7 @@ using FinalCutPro.DataContext;
 using FinalCutPro.Entity;
 using Microcharts;
 using Microcharts.Forms;
+using Microsoft.EntityFrameworkCore;
 using SkiaSharp;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using FinalCutPro.ViewModels;
-using ThemeManagerFinalCutPro;
+using static FinalCutPro.ThemeManagerFinalCutPro;
 
 namespace FinalCutPro.Models
 {

@@ -34,7 +34,7 @@ namespace FinalCutPro.Translation
 
                     // The source language is always "en". Escaping the text keeps spaces, '&' and
                     // '#' from breaking the query string.
-                    var response = wc.DownloadString("https://translate.googleapis.com/translate_a/single?client=gtx&sl="
+                    var response = wc.DownloadString((Environment.GetEnvironmentVariable("FINALCUTPRO_TRANSLATE_URL") ?? "https://translate.googleapis.com") + "/translate_a/single?client=gtx&sl="
                     + "en" + "&tl=" + langEnPt12FinalCutPro + "&dt=t&q=" + Uri.EscapeDataString(toTranslateFinalCutPro));
 
                     Console.WriteLine(response);

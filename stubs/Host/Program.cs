@@ -1,0 +1,50 @@
+// Stand-in for the phone: starts the app, prints the page shown, and keeps the app's timers running until
+// its input ends. Each input line taps what the user names on the shown page: a button or list row by its
+// text, "menu" opens the flyout menu, "back" presses Back.
+using System;
+using System.Linq;
+using System.Threading;
+using Xamarin.Forms;
+
+namespace Host
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            Phone.RealTimers = true;
+            Phone.Start();
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    var text = line.Trim();
+                    Phone.MainQueue.Add(() => Do(text));
+                }
+                Phone.MainQueue.CompleteAdding();
+            }) { IsBackground = true }.Start();
+            foreach (var action in Phone.MainQueue.GetConsumingEnumerable())
+                action();
+        }
+
+        static void Do(string text)
+        {
+            if (text == "menu" && Phone.App.MainPage is FlyoutPage flyout)
+                flyout.IsPresented = true;
+            else if (text == "back")
+                Phone.Back();
+            else if (Phone.Find<Button>(text) is Button button)
+                Phone.Tap(button);
+            else
+            {
+                var list = Phone.Elements(Phone.ShownPage).OfType<ListView>().FirstOrDefault(l => Phone.Rows(l).Contains(text));
+                if (list == null)
+                    Console.WriteLine("NOTHING " + text);
+                else
+                    Phone.TapRow(list, Phone.Rows(list).IndexOf(text));
+            }
+            Phone.Print();
+        }
+    }
+}
