@@ -30,6 +30,7 @@ namespace Host
 
         static void Do(string text)
         {
+            var before = Phone.ShownPage;
             if (text == "menu" && Phone.App.MainPage is FlyoutPage flyout)
                 flyout.IsPresented = true;
             else if (text == "back")
@@ -44,7 +45,8 @@ namespace Host
                 else
                     Phone.TapRow(list, Phone.Rows(list).IndexOf(text));
             }
-            Phone.Print();
+            if (Phone.ShownPage == before)
+                Phone.Print();
         }
     }
 }
