@@ -146,6 +146,8 @@ namespace Host
                     Console.WriteLine("  [" + button.Text + "]");
                 else if (element is Entry entry)
                     Console.WriteLine("  <" + entry.Text + ">");
+                else if (element is CheckBox box)
+                    Console.WriteLine(box.IsChecked ? "  [x]" : "  [ ]");
                 else if (element is ListView list)
                     foreach (var row in Rows(list))
                         Console.WriteLine("  - " + row);
@@ -177,14 +179,10 @@ namespace Host
             foreach (var item in list.ItemsSource ?? new object[0])
             {
                 var content = list.ItemTemplate?.CreateContent();
-                var cell = content as ViewCell;
-                if (cell == null)
-                {
-                    rows.Add((content as TextCell)?.Text ?? item.ToString());
-                    continue;
-                }
-                cell.BindingContext = item;
-                rows.Add(string.Join(" ", Elements(cell).OfType<Label>().Select(l => l.Text).Where(t => !string.IsNullOrEmpty(t))));
+                if (content is Cell cell)
+                    cell.BindingContext = item;
+                rows.Add(content is ViewCell view ? string.Join(" ", Elements(view).OfType<Label>().Select(l => l.Text).Where(t => !string.IsNullOrEmpty(t)))
+                    : (content as TextCell)?.Text ?? item.ToString());
             }
             return rows;
         }

@@ -1,6 +1,6 @@
 // Stand-in for the phone: starts the app, prints the page shown, and keeps the app's timers running until
 // its input ends. Each input line taps what the user names on the shown page: a button or list row by its
-// text, "menu" opens the flyout menu, "back" presses Back.
+// text, "tick N" ticks or unticks the Nth check box, "menu" opens the flyout menu, "back" presses Back.
 using System;
 using System.Linq;
 using System.Threading;
@@ -35,6 +35,8 @@ namespace Host
                 flyout.IsPresented = true;
             else if (text == "back")
                 Phone.Back();
+            else if (text.StartsWith("tick ") && int.TryParse(text.Substring(5), out var number))
+                Phone.Elements(Phone.ShownPage).OfType<CheckBox>().ElementAt(number - 1).IsChecked ^= true;
             else if (Phone.Find<Button>(text) is Button button)
                 Phone.Tap(button);
             else
