@@ -16,10 +16,10 @@ namespace FinalCutPro.Tests
     {
         protected readonly string DeviceFolder = Path.Combine(Path.GetTempPath(), "finalcutpro-" + Guid.NewGuid().ToString("N"));
 
-        protected App Start()
+        protected App Start(string lang = "en_US.UTF-8")
         {
             Environment.SetEnvironmentVariable("FINALCUTPRO_DEVICE_FOLDER", DeviceFolder);
-            Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+            Environment.SetEnvironmentVariable("LANG", lang);
             Phone.AlertAnswer = true;
             Phone.Alerts.Clear();
             return Phone.Start();
