@@ -1,10 +1,11 @@
+using FinalCutPro.Entity;
+
 namespace FinalCutPro.XML.Model
 {
-    public class LanguageSelectAppFinalCutPro
+    /// <summary>
+    /// One row of TrLate.xml: the same fields as the table row they are copied into.
+    /// </summary>
+    public class LanguageSelectAppFinalCutPro : LanguageSelectApp123FinalCutPro
     {
-        public short IDLanguage123FinalCutPro { get; set; }
-        public string CodeLanguage123FinalCutPro { get; set; }
-        public string NameLanguageEngFinalCutPro { get; set; }
-        public string NameLanguageFinalCutPro { get; set; }
     }
 }
