@@ -146,6 +146,8 @@ namespace Host
                     Console.WriteLine("  [" + button.Text + "]");
                 else if (element is Entry entry)
                     Console.WriteLine("  <" + entry.Text + ">");
+                else if (element is Picker picker)
+                    Console.WriteLine("  {" + (picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]) + "}");
                 else if (element is CheckBox box)
                     Console.WriteLine(box.IsChecked ? "  [x]" : "  [ ]");
                 else if (element is ListView list)

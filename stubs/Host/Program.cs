@@ -1,6 +1,7 @@
 // Stand-in for the phone: starts the app, prints the page shown, and keeps the app's timers running until
 // its input ends. Each input line taps what the user names on the shown page: a button or list row by its
-// text, "tick N" ticks or unticks the Nth check box, "menu" opens the flyout menu, "back" presses Back.
+// text, "tick N" ticks or unticks the Nth check box, "type N TEXT" types TEXT into the Nth entry, "pick N ITEM"
+// picks ITEM in the Nth picker, "menu" opens the flyout menu, "back" presses Back.
 using System;
 using System.Linq;
 using System.Threading;
@@ -37,6 +38,13 @@ namespace Host
                 Phone.Back();
             else if (text.StartsWith("tick ") && int.TryParse(text.Substring(5), out var number))
                 Phone.Elements(Phone.ShownPage).OfType<CheckBox>().ElementAt(number - 1).IsChecked ^= true;
+            else if (text.StartsWith("type ") && text.Split(' ', 3) is var typed && typed.Length == 3 && int.TryParse(typed[1], out var entry))
+                Phone.Elements(Phone.ShownPage).OfType<Entry>().ElementAt(entry - 1).Text = typed[2];
+            else if (text.StartsWith("pick ") && text.Split(' ', 3) is var picked && picked.Length == 3 && int.TryParse(picked[1], out var picker))
+            {
+                var shown = Phone.Elements(Phone.ShownPage).OfType<Picker>().ElementAt(picker - 1);
+                shown.SelectedIndex = shown.Items.IndexOf(picked[2]);
+            }
             else if (Phone.Find<Button>(text) is Button button)
                 Phone.Tap(button);
             else
