@@ -88,8 +88,8 @@ namespace FinalCutPro
                 // Loads the whole table and keeps the first row. Take(1) makes SingleOrDefault
                 // return that row or null instead of throwing when there are several rows.
                 var management123 = (this._contextFinalCutPro.Management123FinalCutPro.ToList()).Take(1).SingleOrDefault();
-                // At 300 or fewer counted views the banner area stays hidden. Only a count above
-                // 300 shows it.
+                // The overlay over the banner shows while the count is 300 or less, as on the
+                // other pages.
                 if (management123.BannerTimer <= 300)
                 {
                     showBanner = true;
@@ -99,11 +99,11 @@ namespace FinalCutPro
                 {
                     if (showBanner)
                     {
-                        IsSomethingVisible = false;
+                        IsSomethingVisible = true;
                     }
                     else
                     {
-                        IsSomethingVisible = true;
+                        IsSomethingVisible = false;
                     }
                 }));
                 this.BindingContext = this;
@@ -124,6 +124,7 @@ namespace FinalCutPro
                         this._contextFinalCutPro.SaveChanges();
                     }
                 });
+                StartCounter();
             }
 
         }
@@ -350,9 +351,9 @@ namespace FinalCutPro
             }
             else
             {
-                // important falls between 0 and total − 1, and the branches below divide that
+                // important falls between 1 and total, and the branches below divide that
                 // range among the piles.
-                importantFinalCutPro = randomNumberFinalCutPro % possibilitiesFinalCutPro;
+                importantFinalCutPro = randomNumberFinalCutPro % possibilitiesFinalCutPro + 1;
             }
             // Only one pile is left, so the card is picked uniformly from it.
             if (possibilitiesFinalCutPro == 10)
@@ -381,7 +382,7 @@ namespace FinalCutPro
             }
             else if (possibilitiesFinalCutPro == 15)
             {
-                // Again and Hard: 0–10 picks Again (11 of 15 values), 11–14 picks Hard (4 of 15).
+                // Again and Hard: 1–10 picks Again (10 of 15 values), 11–15 picks Hard (5 of 15).
                 if (importantFinalCutPro <= 10)
                 {
                     randomIndexFinalCutPro = random123.Next(fullCollectionFinalCutPro.toLearnAgainFinalCutPro.Count);
@@ -397,7 +398,7 @@ namespace FinalCutPro
             }
             else if (possibilitiesFinalCutPro == 13)
             {
-                // Again and Easy: 0–10 picks Again (11 of 13 values), 11–12 picks Easy (2 of 13).
+                // Again and Easy: 1–10 picks Again (10 of 13 values), 11–13 picks Easy (3 of 13).
                 if (importantFinalCutPro <= 10)
                 {
                     randomIndexFinalCutPro = random123.Next(fullCollectionFinalCutPro.toLearnAgainFinalCutPro.Count);
@@ -428,7 +429,7 @@ namespace FinalCutPro
             }
             else if (possibilitiesFinalCutPro == 18)
             {
-                // Again, Hard and Easy: 0–10 picks Again, 11–15 Hard, 16–17 Easy, i.e. 11, 5 and 2
+                // Again, Hard and Easy: 1–10 picks Again, 11–15 Hard, 16–18 Easy, i.e. 10, 5 and 3
                 // of 18 values.
                 if (importantFinalCutPro <= 10)
                 {
@@ -499,7 +500,7 @@ namespace FinalCutPro
             }
             else if (possibilitiesFinalCutPro == 8)
             {
-                // Hard and Easy: 0–5 picks Hard (6 of 8 values), 6–7 picks Easy (2 of 8).
+                // Hard and Easy: 1–5 picks Hard (5 of 8 values), 6–8 picks Easy (3 of 8).
                 if (importantFinalCutPro <= 5)
                 {
                     randomIndexFinalCutPro = random123.Next(fullCollectionFinalCutPro.toLearnHardFinalCutPro.Count);
