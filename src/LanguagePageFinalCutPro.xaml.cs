@@ -200,10 +200,11 @@ namespace FinalCutPro
                if (pickerLanguage5FinalCutPro.SelectedIndex + 1 == itemFlashcardFinalCutPro.IDLanguage123FinalCutPro && settings.ID5StatusFinalCutPro != 3) { settings.ID5StatusFinalCutPro = 2; }
 
                // Each changed slot with progress gets every stored question and answer in its own
-               // table reset and stamped with the current time. Each table uses a fresh context,
-               // and its tracked rows are saved straight after.
+               // table reset and stamped with the current time, and is queued again (status 2). Each
+               // table uses a fresh context, and its tracked rows are saved straight after.
                if (previousLanguage2FinalCutPro != pickerSelectedLanguage2FinalCutPro && settings.ID2StatusFinalCutPro >= 2)
                {
+                  settings.ID2StatusFinalCutPro = 2;
                   _contextFinalCutPro = App.GetContextFinalCutPro();
                   await _contextFinalCutPro.QaALanguageSystem2FinalCutPro.ForEachAsync(x =>
                   {
@@ -214,6 +215,7 @@ namespace FinalCutPro
                }
                if (previousLanguage3FinalCutPro != pickerSelectedLanguage3FinalCutPro && settings.ID3StatusFinalCutPro >= 2)
                {
+                  settings.ID3StatusFinalCutPro = 2;
                   _contextFinalCutPro = App.GetContextFinalCutPro();
                   await _contextFinalCutPro.QaALanguageSystem3FinalCutPro.ForEachAsync(x =>
                   {
@@ -224,6 +226,7 @@ namespace FinalCutPro
                }
                if (previousLanguage4FinalCutPro != pickerSelectedLanguage4FinalCutPro && settings.ID4StatusFinalCutPro >= 2)
                {
+                  settings.ID4StatusFinalCutPro = 2;
                   _contextFinalCutPro = App.GetContextFinalCutPro();
                   await _contextFinalCutPro.QaALanguageSystem4FinalCutPro.ForEachAsync(x =>
                   {
@@ -234,6 +237,7 @@ namespace FinalCutPro
                }
                if (previousLanguage5FinalCutPro != pickerSelectedLanguage5FinalCutPro && settings.ID5StatusFinalCutPro >= 2)
                {
+                  settings.ID5StatusFinalCutPro = 2;
                   _contextFinalCutPro = App.GetContextFinalCutPro();
                   await _contextFinalCutPro.QaALanguageSystem5FinalCutPro.ForEachAsync(x =>
                   {
