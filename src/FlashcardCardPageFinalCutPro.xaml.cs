@@ -114,14 +114,14 @@ namespace FinalCutPro
                 // write does not hold up the page.
                 Task.Run(async () =>
                 {
-                    this._contextFinalCutPro = App.GetContextFinalCutPro();
-                    var management123View = (this._contextFinalCutPro.Management123FinalCutPro.ToList()).Take(1).SingleOrDefault();
+                    var contextFinalCutPro = App.GetContextFinalCutPro();
+                    var management123View = (contextFinalCutPro.Management123FinalCutPro.ToList()).Take(1).SingleOrDefault();
                     // Counting stops at 300: a counter at 299 becomes 300 and then stays there.
                     if (management123View.BannerTimer < 300)
                     {
                         management123View.BannerTimer = management123View.BannerTimer + 1;
-                        this._contextFinalCutPro.Management123FinalCutPro.Update(management123View);
-                        this._contextFinalCutPro.SaveChanges();
+                        contextFinalCutPro.Management123FinalCutPro.Update(management123View);
+                        contextFinalCutPro.SaveChanges();
                     }
                 });
                 StartCounter();

@@ -63,7 +63,8 @@ namespace Host
                 args.SetResult(args.Accept != null && AlertAnswer);
             });
 
-            Timers.Clear();
+            lock (Timers)
+                Timers.Clear();
             shown.Clear();
             watched.Clear();
             lastPrinted = null;
@@ -198,9 +199,13 @@ namespace Host
         /// <summary>Runs once each timer started with this interval; one returning false is stopped.</summary>
         public static void FireTimers(TimeSpan interval)
         {
-            foreach (var timer in Timers.Where(t => t.Interval == interval).ToList())
+            List<(TimeSpan Interval, Func<bool> Callback)> due;
+            lock (Timers)
+                due = Timers.Where(t => t.Interval == interval).ToList();
+            foreach (var timer in due)
                 if (!timer.Callback())
-                    Timers.Remove(timer);
+                    lock (Timers)
+                        Timers.Remove(timer);
         }
 
         /// <summary>Runs the calls other threads posted to the main thread.</summary>
