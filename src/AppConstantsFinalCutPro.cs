@@ -81,9 +81,11 @@ namespace FinalCutPro
             {
                 _adCounterCategory++;  // Increment the counter
 
-                // An ad shows once the count is one gap past the last ad. For example, starting
-                // at gap 6, an ad shows at visit 6. If the new gap is 7, the next ad is at visit 13.
-                if (_adCounterCategory >= lastCounterCategory + randomNumberCategory)
+                // An ad shows only when the count is a multiple of the current gap and at least
+                // one gap past the last ad. For example, starting at gap 6, an ad shows at visit
+                // 6. If the new gap is 7, the next ad is at visit 14, since 14 is a multiple of 7
+                // and 14 >= 6 + 7.
+                if (_adCounterCategory % randomNumberCategory == 0 && _adCounterCategory >= lastCounterCategory + randomNumberCategory)
                 {
                     lastCounterCategory = _adCounterCategory;  // Update last_counter
                     // The upper bound of Next is exclusive, so the next gap is 6 or 7.
@@ -128,7 +130,7 @@ namespace FinalCutPro
                 {
                     _adCounterFlashcard++;  // Increment the counter
 
-                    if (_adCounterFlashcard >= lastCounterFlashcard + randomNumberFlashcard)
+                    if (_adCounterFlashcard % randomNumberFlashcard == 0 && _adCounterFlashcard >= lastCounterFlashcard + randomNumberFlashcard)
                     {
                         lastCounterFlashcard = _adCounterFlashcard;  // Update last_counter
                         randomNumberFlashcard = new Random().Next(6, 8);  // Generate new random number between 6 and 7
@@ -173,7 +175,7 @@ namespace FinalCutPro
                 {
                     _adCounterLearnFlashcard++;  // Increment the counter
 
-                    if (_adCounterLearnFlashcard >= lastCounterLearnFlashcard + randomNumberLearnFlashcard)
+                    if (_adCounterLearnFlashcard % randomNumberLearnFlashcard == 0 && _adCounterLearnFlashcard >= lastCounterLearnFlashcard + randomNumberLearnFlashcard)
                     {
                         lastCounterLearnFlashcard = _adCounterLearnFlashcard;  // Update last_counter
                         randomNumberLearnFlashcard = new Random().Next(6, 8);  // Generate new random number between 6 and 7
@@ -218,7 +220,7 @@ namespace FinalCutPro
                 {
                     _adCounterSearchFlashcard++;  // Increment the counter
 
-                    if (_adCounterSearchFlashcard >= lastCounterSearchFlashcard + randomNumberSearchFlashcard)
+                    if (_adCounterSearchFlashcard % randomNumberSearchFlashcard == 0 && _adCounterSearchFlashcard >= lastCounterSearchFlashcard + randomNumberSearchFlashcard)
                     {
                         lastCounterSearchFlashcard = _adCounterSearchFlashcard;  // Update last_counter
                         randomNumberSearchFlashcard = new Random().Next(6, 8);  // Generate new random number between 6 and 7

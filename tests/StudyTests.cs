@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Host;
 using Xamarin.Forms;
@@ -176,24 +177,33 @@ namespace FinalCutPro.Tests
         }
 
         [Fact]
-        public void AnAdIsAwaitedOnEverySixthOrSeventhCardView()
+        public void AnAdIsAwaitedOnTheSixthViewThenOnAMultipleOfTheNewGapAtLeastThatGapPastTheLast()
         {
             Start();
+            // The category counters as a fresh app has them; earlier tests have counted views.
+            FieldInfo Field(string name) => typeof(AppConstantsFinalCutPro).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
+            Field("_adCounterCategory").SetValue(null, 0);
+            Field("lastCounterCategory").SetValue(null, 0);
+            Field("randomNumberCategory").SetValue(null, 6);
             Tap(Menu.MenuCategory1_123FinalCutPro);
             Phone.TapRow(List(), 0);
             Phone.TapRow(List(), 0);
 
-            var adViews = new List<int>();
-            for (var view = 1; view <= 30; view++)
+            int gap = 6, last = 0;
+            var afterSeven = false;
+            for (var view = 1; !afterSeven; view++)
             {
                 var ads = Phone.AdsShown;
                 Tap("btNext2FinalCutPro");
-                if (Phone.AdsShown > ads)
-                    adViews.Add(view);
+                var awaited = view % gap == 0 && view >= last + gap;
+                Assert.True(awaited == Phone.AdsShown > ads, $"view {view}, gap {gap}, last ad at {last}");
+                if (!awaited)
+                    continue;
+                afterSeven = gap == 7;
+                last = view;
+                gap = (int)Field("randomNumberCategory").GetValue(null);
+                Assert.InRange(gap, 6, 7);
             }
-
-            Assert.InRange(adViews[0], 1, 7);
-            Assert.All(adViews.Zip(adViews.Skip(1), (a, b) => b - a), gap => Assert.InRange(gap, 6, 7));
         }
 
         [Fact]
