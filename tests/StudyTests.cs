@@ -79,7 +79,7 @@ namespace FinalCutPro.Tests
             Assert.Equal(cards[0].QuestionFinalCutPro, Text("lblRow1FinalCutPro"));
             Assert.Equal(Menu.LabelShowAnswer123FinalCutPro, Text("lblRow2FinalCutPro"));
             var answer = Named<Label>("lblRow2FinalCutPro");
-            ((TapGestureRecognizer)answer.GestureRecognizers.Last()).SendTapped(answer);
+            Phone.Tap(answer);
             Assert.Equal(cards[0].AnswerFinalCutPro, answer.Text);
             Assert.Equal("1/4", Text("lblCounter2FinalCutPro"));
             Tap("btNext2FinalCutPro");

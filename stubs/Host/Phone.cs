@@ -145,12 +145,14 @@ namespace Host
                     Console.WriteLine("  " + label.Text);
                 else if (element is Button button && !string.IsNullOrEmpty(button.Text))
                     Console.WriteLine("  [" + button.Text + "]");
-                else if (element is Entry entry)
-                    Console.WriteLine("  <" + entry.Text + ">");
+                else if (element is InputView input)
+                    Console.WriteLine("  <" + input.Text + ">");
                 else if (element is Picker picker)
                     Console.WriteLine("  {" + (picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]) + "}");
                 else if (element is CheckBox box)
                     Console.WriteLine(box.IsChecked ? "  [x]" : "  [ ]");
+                else if (element is Microcharts.Forms.ChartView chart && chart.Chart != null)
+                    Console.WriteLine("  (" + string.Join(", ", chart.Chart.Entries.Select(e => e.Label + " " + e.ValueLabel)) + ")");
                 else if (element is ListView list)
                     foreach (var row in Rows(list))
                         Console.WriteLine("  - " + row);
@@ -191,6 +193,9 @@ namespace Host
         }
 
         public static void Tap(Button button) => ((IButtonController)button).SendClicked();
+
+        /// <summary>A finger on a label: each of its tap recognizers fires, in the order they were added.</summary>
+        public static void Tap(Label label) => label.GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(tap => tap.SendTapped(label));
 
         public static void TapRow(ListView list, int index) => list.NotifyRowTapped(index, null);
 

@@ -1,6 +1,7 @@
 // Stand-in for the phone: starts the app, prints the page shown, and keeps the app's timers running until
-// its input ends. Each input line taps what the user names on the shown page: a button or list row by its
-// text, "tick N" ticks or unticks the Nth check box, "type N TEXT" types TEXT into the Nth entry, "pick N ITEM"
+// its input ends. Each input line taps what the user names on the shown page: a button, a label with a tap
+// recognizer or a list row by its text, "tick N" ticks or unticks the Nth check box, "type N TEXT" types TEXT
+// into the Nth text field (entry or editor), "pick N ITEM"
 // picks ITEM in the Nth picker, "menu" opens the flyout menu, "back" presses Back.
 using System;
 using System.Linq;
@@ -39,7 +40,7 @@ namespace Host
             else if (text.StartsWith("tick ") && int.TryParse(text.Substring(5), out var number))
                 Phone.Elements(Phone.ShownPage).OfType<CheckBox>().ElementAt(number - 1).IsChecked ^= true;
             else if (text.StartsWith("type ") && text.Split(' ', 3) is var typed && typed.Length == 3 && int.TryParse(typed[1], out var entry))
-                Phone.Elements(Phone.ShownPage).OfType<Entry>().ElementAt(entry - 1).Text = typed[2];
+                Phone.Elements(Phone.ShownPage).OfType<InputView>().ElementAt(entry - 1).Text = typed[2];
             else if (text.StartsWith("pick ") && text.Split(' ', 3) is var picked && picked.Length == 3 && int.TryParse(picked[1], out var picker))
             {
                 var shown = Phone.Elements(Phone.ShownPage).OfType<Picker>().ElementAt(picker - 1);
@@ -47,6 +48,8 @@ namespace Host
             }
             else if (Phone.Find<Button>(text) is Button button)
                 Phone.Tap(button);
+            else if (Phone.Elements(Phone.ShownPage).OfType<Label>().FirstOrDefault(l => l.Text == text && l.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) is Label label)
+                Phone.Tap(label);
             else
             {
                 var list = Phone.Elements(Phone.ShownPage).OfType<ListView>().FirstOrDefault(l => Phone.Rows(l).Contains(text));
