@@ -24,6 +24,9 @@ namespace FinalCutPro
         AppDbContext _contextFinalCutPro;
 
         bool _isSomethingVisible;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
 
         public bool IsSomethingVisible
         {
@@ -108,10 +111,11 @@ namespace FinalCutPro
 
                 _contextFinalCutPro.SaveChanges();
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 System.Threading.Tasks.Task.Run(async () => {
 
-                    // Returning true keeps the timer firing every 10 seconds. Each firing re-reads
-                    // BannerTimer from a fresh context.
+                    // The timer fires every 10 seconds until the page disappears or appears again.
+                    // Each firing re-reads BannerTimer from a fresh context.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
 
@@ -125,11 +129,17 @@ namespace FinalCutPro
 
                         _contextFinalCutPro.SaveChanges();
                         BindingContext = this;
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
                     });
                     return;
                 });
             }
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
 

@@ -24,6 +24,9 @@ namespace FinalCutPro
 		short openFinalCutPro = 0;
 
 		bool _isSomethingVisible;
+		// Raised on each appearance and disappearance. A banner re-check runs only while this still
+		// holds the value it started with.
+		int bannerCheckFinalCutPro;
 		public bool IsSomethingVisible
 		{
 			get { return _isSomethingVisible; }
@@ -142,6 +145,7 @@ namespace FinalCutPro
                 BindingContext = this;
                 _contextFinalCutPro.SaveChanges();
 
+				int bannerCheck = ++bannerCheckFinalCutPro;
 				async Task demoTimerFinalCutPro() {
 					Device.StartTimer(TimeSpan.FromSeconds(10), () => {
 
@@ -159,8 +163,8 @@ namespace FinalCutPro
 						_contextFinalCutPro.SaveChanges();
 						BindingContext = this;
 
-						// Return value decides if this is a single interval(false), or a repeating interval(true).
-						return true;
+						// It repeats until the page disappears or appears again.
+						return bannerCheck == bannerCheckFinalCutPro;
 					});
 				}
 				Task.Run(demoTimerFinalCutPro);
@@ -168,6 +172,12 @@ namespace FinalCutPro
 			}//end else to check showbanner/demotimer
 
 		}//end onappearing for category1 on appearing
+
+		protected override void OnDisappearing()
+		{
+			base.OnDisappearing();
+			bannerCheckFinalCutPro++;
+		}
 
 
 

@@ -42,6 +42,9 @@ namespace FinalCutPro
 
         #region VISIBLE PURCHASED
         private bool _isSomethingVisible;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
         public bool IsSomethingVisible
         {
             set
@@ -100,9 +103,10 @@ namespace FinalCutPro
                 this.BindingContext = this;
                 _contextFinalCutPro.SaveChanges();
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async delegate
                 {
-                    // Returning true keeps this timer firing every 10 seconds. Each tick reads
+                    // This timer fires every 10 seconds until the page disappears or appears again. Each tick reads
                     // BannerTimer again through App.GetContextFinalCutPro() so that changes made
                     // elsewhere reach the banner.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
@@ -116,7 +120,7 @@ namespace FinalCutPro
                         _contextFinalCutPro.SaveChanges();
                         this.BindingContext = this;
 
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
                     });
                 });
                 #endregion
@@ -283,6 +287,12 @@ namespace FinalCutPro
             searchResultsFinalCutPro.ItemsSource = productArrayListFinalCutPro;
 
 
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
         public async void lvItemTapped(object sender, ItemTappedEventArgs e)

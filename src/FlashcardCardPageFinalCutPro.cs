@@ -11,10 +11,14 @@ namespace FinalCutPro
 {
     public partial class FlashcardCardPageFinalCutPro : ContentPage, INotifyPropertyChanged
     {
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
+
         async void StartCounter()
         {
-            // The callback repeats every ten seconds for as long as it returns true, and this one
-            // always does.
+            // The callback repeats every ten seconds until the page disappears or appears again.
+            int bannerCheck = ++bannerCheckFinalCutPro;
             Device.StartTimer(TimeSpan.FromSeconds(10), () =>
            {
                Console.WriteLine(" 10 SECOND INTERVAL: " + _contextFinalCutPro.Management123FinalCutPro.ToList().Take(1).SingleOrDefault().BannerTimer.ToString());
@@ -32,9 +36,15 @@ namespace FinalCutPro
                _contextFinalCutPro.SaveChanges();
                BindingContext = this;
 
-               return true; // True = Repeat again, False = Stop the timer 
+               return bannerCheck == bannerCheckFinalCutPro; // True = Repeat again, False = Stop the timer 
            });
 
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
     }
 }

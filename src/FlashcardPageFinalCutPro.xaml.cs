@@ -20,6 +20,9 @@ namespace FinalCutPro
         private DataContext.AppDbContext _contextFinalCutPro;
         private int _statusFinalCutPro = 0;
         private bool _IsSomethingVisible = false;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
         public bool IsSomethingVisible
         {
             get
@@ -112,10 +115,11 @@ namespace FinalCutPro
 
                 _contextFinalCutPro.SaveChanges();
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async () =>
                 {
-                    // This re-reads BannerTimer every 10 seconds through a new context. Returning
-                    // true keeps the timer repeating.
+                    // This re-reads BannerTimer every 10 seconds through a new context, until the
+                    // page disappears or appears again.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
                         Console.WriteLine(" 10 SECOND INTERVAL: " +
@@ -135,7 +139,7 @@ namespace FinalCutPro
 
                         BindingContext = this;
 
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
                     });
                 });
 
@@ -144,6 +148,12 @@ namespace FinalCutPro
             // The grid is rebuilt from the stored progress on every appearance, after the banner
             // is handled.
             maine(_categoriesFinalCutPro);
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
         async void OnButtonClicked(object sender, EventArgs args)

@@ -44,6 +44,9 @@ namespace FinalCutPro
 		AppDbContext _contextFinalCutPro;
 
 		bool _isSomethingVisible;
+		// Raised on each appearance and disappearance. A banner re-check runs only while this still
+		// holds the value it started with.
+		int bannerCheckFinalCutPro;
 
         public FlashcardSelectPageFinalCutPro()
         {
@@ -92,10 +95,11 @@ namespace FinalCutPro
 				BindingContext = this;
 				_contextFinalCutPro.SaveChanges();
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 _ = Task.Run(async () =>
 	            {
 
-	                // Returning true keeps the callback running every 10 seconds. Each pass takes
+	                // The callback runs every 10 seconds until the page disappears or appears again. Each pass takes
 	                // a fresh context and rereads the timer row, so the banner follows the stored
 	                // value.
 	                Device.StartTimer(TimeSpan.FromSeconds(10), () => {
@@ -111,8 +115,8 @@ namespace FinalCutPro
 	                    _contextFinalCutPro.SaveChanges();
 	                    BindingContext = this;
 
-	                    // Returning false would stop the timer after this pass.
-	                    return true;
+	                    // Returning false stops the timer after this pass.
+	                    return bannerCheck == bannerCheckFinalCutPro;
 	                });
 
 	            });		
@@ -243,6 +247,12 @@ namespace FinalCutPro
 				gridLayoutFinalCutPro.Children.Add(myLabel, 0, itemNumFinalCutPro1);
 				gridLayoutFinalCutPro.Children.Add(cbs, 1, itemNumFinalCutPro1);
             }
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
 

@@ -35,6 +35,9 @@ namespace FinalCutPro
         /// click handler only writes to the console.
         /// </summary>
         private bool _isSomethingVisible;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
 
         public bool IsSomethingVisible
         {
@@ -93,10 +96,10 @@ namespace FinalCutPro
                 _contextFinalCutPro.SaveChanges();
 
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async () =>
                 {
-                    // Returning true below reschedules this every 10 seconds. Nothing in this
-                    // class returns false.
+                    // This is rescheduled every 10 seconds until the page disappears.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
                         Console.WriteLine(" 10 SECOND INTERVAL: " + _contextFinalCutPro.Management123FinalCutPro.ToList().Take(1).SingleOrDefault().BannerTimer.ToString());
@@ -107,7 +110,7 @@ namespace FinalCutPro
                         Device.BeginInvokeOnMainThread(() => { IsSomethingVisible = showBanner; });
                         _contextFinalCutPro.SaveChanges();
                         this.BindingContext = this;
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
                     });
 
 
@@ -137,6 +140,13 @@ namespace FinalCutPro
             };
             lblRow2FinalCutPro.GestureRecognizers.Add(tapped3);
         }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
+        }
+
         private async void OnButtonClicked(object sender, EventArgs args)
         {
             System.Console.WriteLine("----------------CLICK----------------");

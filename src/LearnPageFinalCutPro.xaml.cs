@@ -19,6 +19,9 @@ namespace FinalCutPro
         Management123FinalCutPro management123FinalCutPro;
 
         private bool _isSomethingVisible;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
         public bool IsSomethingVisible
         {
             get
@@ -86,9 +89,10 @@ namespace FinalCutPro
                 this.BindingContext = this;
                 _contextFinalCutPro.SaveChanges();
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(() =>
                 {
-                    // The callback returns true, so it repeats every 10 seconds. Each pass opens a
+                    // The callback repeats every 10 seconds until the page disappears or appears again. Each pass opens a
                     // fresh context to read the current BannerTimer.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
@@ -103,7 +107,7 @@ namespace FinalCutPro
                         });
                         _contextFinalCutPro.SaveChanges();
                         this.BindingContext = this;
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
 
                     });
                 });
@@ -113,6 +117,12 @@ namespace FinalCutPro
             // the current time.
             maine(categoriesFinalCutPro);
 
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
         async void OnButtonClicked(object sender, EventArgs args)

@@ -32,6 +32,9 @@ namespace FinalCutPro
         int statusFinalCutPro;
 
         private bool _isSomethingVisible = false;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
 
         public bool IsSomethingVisible
         {
@@ -117,10 +120,11 @@ namespace FinalCutPro
                 });
                 BindingContext = this;
                 _contextFinalCutPro.SaveChanges();
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async () =>
                 {
                     // This re-reads BannerTimer every 10 seconds through a fresh context.
-                    // Returning true keeps the timer repeating.
+                    // The timer repeats until the page disappears or appears again.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
                         Console.WriteLine(" 10 SECOND INTERVAL: " + _contextFinalCutPro.Management123FinalCutPro.ToList().Take(1).SingleOrDefault()!.BannerTimer.ToString());
@@ -133,7 +137,7 @@ namespace FinalCutPro
                         });
                         _contextFinalCutPro.SaveChanges();
                         BindingContext = this;
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
                     });
                 });
             }
@@ -290,6 +294,12 @@ namespace FinalCutPro
                 gridLayoutFinalCutPro.Children.Add(labFinalCutPro, 0, i);
                 gridLayoutFinalCutPro.Children.Add(checkBoxFinalCutPro, 1, i);
             }
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
         private async void LoadCollectionFinalCutPro(object sender, EventArgs args)

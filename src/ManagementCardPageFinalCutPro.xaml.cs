@@ -17,6 +17,9 @@ namespace FinalCutPro
         bool newQA;
 
         bool _isSomethingVisible;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
         public bool IsSomethingVisible
         {
             set
@@ -78,9 +81,10 @@ namespace FinalCutPro
                 BindingContext = this;
                 _contextFinalCutPro.SaveChanges();
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async () =>
                 {
-                    // Returning true keeps this callback repeating every ten seconds. A fresh
+                    // This callback repeats every ten seconds until the page disappears or appears again. A fresh
                     // context is fetched on each tick so that values saved elsewhere are seen.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
@@ -95,12 +99,18 @@ namespace FinalCutPro
                         });
                         _contextFinalCutPro.SaveChanges();
                         BindingContext = this;
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
                     });
                 });
             }
 
             InitializeSettings();
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
         async void OnButtonClicked(object sender, EventArgs args)

@@ -24,6 +24,9 @@ namespace FinalCutPro
         private Int16 openFinalCutPro;
 
         private bool _isSomethingVisible;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
         public bool IsSomethingVisible
         {
             set
@@ -77,6 +80,7 @@ namespace FinalCutPro
                 BindingContext = this;
                 _contextFinalCutPro.SaveChanges();
 
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async () => {
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
@@ -92,12 +96,18 @@ namespace FinalCutPro
 
 
                         this.BindingContext = this;
-                        return true;
+                        return bannerCheck == bannerCheckFinalCutPro;
                     }); 
                 });
             }
 
             InitializeSettings();
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
 		private void InitializeSettings()

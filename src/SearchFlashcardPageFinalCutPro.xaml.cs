@@ -34,6 +34,9 @@ namespace FinalCutPro
         }
 
         bool _isSomethingVisible;
+        // Raised on each appearance and disappearance. A banner re-check runs only while this still
+        // holds the value it started with.
+        int bannerCheckFinalCutPro;
 
         public event PropertyChangedEventHandler PropertyChanged;
         public void RaisePropertyChanged(string propertyName)
@@ -75,6 +78,7 @@ namespace FinalCutPro
                 BindingContext = this;
 
                 _contextFinalCutPro.SaveChanges();
+                int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async () =>
                 {
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
@@ -92,12 +96,18 @@ namespace FinalCutPro
                         _contextFinalCutPro.SaveChanges();
                         BindingContext = this;
 
-                        // Returning true keeps the ten-second recheck repeating.
-                        return true;
+                        // The ten-second recheck repeats until the page disappears or appears again.
+                        return bannerCheck == bannerCheckFinalCutPro;
 
                     });
                 });
             }
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            bannerCheckFinalCutPro++;
         }
 
         private async void OnButtonClicked(object sender, EventArgs args)

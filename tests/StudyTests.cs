@@ -230,5 +230,33 @@ namespace FinalCutPro.Tests
             Phone.FireTimers(TimeSpan.FromSeconds(10));
             Assert.False(overlay());
         }
+
+        [Fact]
+        public void EachPagesBannerRecheckStopsOnceThePageIsLeft()
+        {
+            Start();
+            void Home() => Phone.App.MainPage = new MainPageFinalCutPro();
+            OpenCards(Menu.MenuLearn123FinalCutPro, 1);
+            Home();
+            OpenCards(Menu.MenuFlashcards123FinalCutPro, 1);
+            Home();
+            Tap(Menu.MenuCategory1_123FinalCutPro);
+            Phone.TapRow(List(), 0);
+            Phone.TapRow(List(), 0);
+            Home();
+            Tap(Menu.MenuSearch123FinalCutPro);
+            Named<Entry>("entrySearchFinalCutPro").Text = "timeline";
+            Tap("btSearchFinalCutPro");
+            Phone.TapRow(List(), 0);
+            Home();
+            Tap(Menu.MenuManagement123FinalCutPro);
+            Tap("btAddFlashcardFinalCutPro");
+            Tap("btAddFlashcard");
+            Home();
+
+            WaitFor(() => TimersOf(10) == 12);
+            Phone.FireTimers(TimeSpan.FromSeconds(10));
+            Assert.Equal(0, TimersOf(10));
+        }
     }
 }
