@@ -28,6 +28,8 @@ namespace FinalCutPro
         public static int counterFinalCutPro { get; set; }
 
         private int counterKillerApplicationFinalCutPro = 0;
+        // True while the connectivity timer is running; it stops on its first tick after OnSleep.
+        private bool tasksTimerFinalCutPro;
 
         public static bool showBanner;
 
@@ -255,6 +257,7 @@ namespace FinalCutPro
         /// </summary>
         private void tasksFinalCutPro()
         {
+            tasksTimerFinalCutPro = true;
             Device.StartTimer(TimeSpan.FromSeconds(30), () =>
             {
                 lock (new object())
@@ -293,8 +296,9 @@ namespace FinalCutPro
                           return true;
                       });
 
-                    // Returning false stops the Device timer for good. The flag is cleared in
-                    // OnSleep.
+                    // Returning false stops the Device timer. The flag is cleared in OnSleep, and
+                    // OnResume starts the timer again if it stopped.
+                    tasksTimerFinalCutPro = taskRunFinalCutPro;
                     return taskRunFinalCutPro;
                 }
             });
@@ -304,7 +308,7 @@ namespace FinalCutPro
 
         /// <summary>
         /// Clearing the flag makes the connectivity timer return false on its next tick, which
-        /// stops it.
+        /// stops it. OnResume sets the flag again and restarts the timer if it has stopped.
         /// </summary>
         protected override void OnSleep()
         {
@@ -314,6 +318,8 @@ namespace FinalCutPro
         protected override void OnResume()
         {
             taskRunFinalCutPro = true;
+            if (!tasksTimerFinalCutPro)
+                tasksFinalCutPro();
         }
 
         /// <summary>
@@ -330,6 +336,7 @@ namespace FinalCutPro
                     _contextFinalCutPro = GetContextFinalCutPro();
                     _contextFinalCutPro.Management123FinalCutPro.ToList().Take(1).SingleOrDefault().BannerTimer += 5;
                     _contextFinalCutPro.SaveChanges();
+                    _contextFinalCutPro.Dispose();
                     return true;
                 });
             });
@@ -402,7 +409,7 @@ namespace FinalCutPro
                 LanguageSelectApp123FinalCutPro languageFinalCutPro = _contextFinalCutPro.LanguageSelectApp123FinalCutPro
                     .FirstOrDefault(x => x.IDLanguage123FinalCutPro == (idLangXML == listTableSystem123FinalCutPro.IDLanguageQaA2FinalCutPro
                     ? idLangXML : management123FinalCutPro.IDSelectedLanguageFlashcard123FinalCutPro));
-                _contextFinalCutPro.SaveChangesAsync();
+                _contextFinalCutPro.SaveChanges();
 
                 // Only status 2 starts work. Once no untranslated row is left, the collection is
                 // set to 3 and later ticks skip it.
@@ -422,6 +429,9 @@ namespace FinalCutPro
 
                     _ = Task.Run(async () =>
                       {
+                          // The task keeps its own context: the timers on the main thread replace
+                          // the shared field while it runs.
+                          AppDbContext _contextFinalCutPro = GetContextFinalCutPro();
                           // Collection 1 and numbers outside 2 to 5 run no query here, so ID stays
                           // -1.
                           if (numberCollectionFinalCutPro == 2)
@@ -449,7 +459,7 @@ namespace FinalCutPro
                           _contextFinalCutPro.SaveChanges();
 
                           // Both -1 and 0 mean nothing to translate in this collection, so its
-                          // status is set to 3.
+                          // status is set to 3 and there is no card to look up.
                           if (ID == -1||ID==0)
                           {
                               _contextFinalCutPro = GetContextFinalCutPro();
@@ -472,6 +482,7 @@ namespace FinalCutPro
                                   listTableSystemFinalCutPro.ID5StatusFinalCutPro = 3;
                               }
                               _contextFinalCutPro.SaveChanges();
+                              return true;
                           }
 
                           _contextFinalCutPro = GetContextFinalCutPro();

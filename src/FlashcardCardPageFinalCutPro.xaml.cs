@@ -223,8 +223,8 @@ namespace FinalCutPro
             possibilitiesFinalCutPro += (this.existsCollectionEasyFinalCutPro ? 3 : 0);
             possibilitiesFinalCutPro += (this.existsCollectionObviousFinalCutPro ? 1 : 0);
             // Provisional value. It is worked out again after the rated card may have left its
-            // pile.
-            importantFinalCutPro = randomNumberFinalCutPro % possibilitiesFinalCutPro;
+            // pile. With every pile already empty there is nothing to divide by, and it stays 0.
+            importantFinalCutPro = possibilitiesFinalCutPro == 0 ? 0 : randomNumberFinalCutPro % possibilitiesFinalCutPro;
             int randomIndexFinalCutPro = 0;
 
             this._contextFinalCutPro = App.GetContextFinalCutPro();
@@ -579,12 +579,13 @@ namespace FinalCutPro
         }
         /// <summary>
         /// Resets the answer label to its prompt. This tap handler captures the card passed in, not
-        /// the field.
+        /// the field, and replaces the label's earlier handlers.
         /// </summary>
         private async void setDisplayQaAFinalCutPro(IQaALanguageFinalCutPro qaALanguageFinalCutPro)
         {
             this.lblRow1FinalCutPro.Text = HttpUtility.HtmlDecode(qaALanguageFinalCutPro.QuestionFinalCutPro);
             this.lblRow2FinalCutPro.Text = App.LanguageMenuApp123FinalCutPro.LabelShowAnswer123FinalCutPro;
+            this.lblRow2FinalCutPro.GestureRecognizers.Clear();
             var tapGestureRecognizer123 = new TapGestureRecognizer();
             tapGestureRecognizer123.Tapped += (s, e) => {
                 this.lblRow2FinalCutPro.Text = HttpUtility.HtmlDecode(qaALanguageFinalCutPro.AnswerFinalCutPro);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using Host;
 using Xamarin.Essentials;
@@ -51,6 +52,25 @@ namespace FinalCutPro.Tests
             Assert.Equal(new[] { first }, Phone.Alerts);
             Check(5);
             Assert.Equal(new[] { first, second }, Phone.Alerts);
+        }
+
+        [Fact]
+        public void TheCheckStoppedInSleepStartsAgainOnResume()
+        {
+            Start();
+            Phone.App.SendSleep();
+            Check(1);
+            Assert.Equal(0, Checks());
+
+            Phone.App.SendResume();
+
+            Assert.Equal(1, Checks());
+        }
+
+        static int Checks()
+        {
+            lock (Phone.Timers)
+                return Phone.Timers.Count(t => t.Interval == TimeSpan.FromSeconds(30));
         }
 
         /// <summary>Runs the app's 30 s connectivity check the given number of times.</summary>

@@ -19,6 +19,7 @@ namespace FinalCutPro.Tests
                 Assert.Equal(12, db.QaALanguageEngSystemFinalCutPro.Count());
                 Assert.Equal(12, db.QaALanguageSystem5FinalCutPro.Count(x => x.QuestionFinalCutPro == null));
                 Assert.True(db.Management123FinalCutPro.Single().FirstBuild123FinalCutPro);
+                Assert.Equal(1, db.Management123FinalCutPro.Single().BannerTimer);
                 Assert.Equal(2, db.Management123FinalCutPro.Single().IDSelectedLanguageMenu123FinalCutPro);
                 Assert.Equal(2, db.ListTableSystem123FinalCutPro.Single().ID2StatusFinalCutPro);
             }

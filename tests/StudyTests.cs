@@ -124,6 +124,12 @@ namespace FinalCutPro.Tests
             Assert.All(Editing(), card => AssertNear(rated[card.QuestionFinalCutPro], card.LastTime123FinalCutPro));
             Assert.IsType<FlashcardPageFinalCutPro>(Shown);
             Assert.Equal(Menu.LabelAlert123FinalCutPro.Trim() + ": " + Menu.MessageFlashcard21a123FinalCutPro.Trim(), Phone.Alerts.Single());
+
+            // Back on the emptied card page, a rating goes back again.
+            Phone.Back();
+            Tap("btAgainFinalCutPro");
+            Assert.IsType<FlashcardPageFinalCutPro>(Shown);
+            Assert.Equal(2, Phone.Alerts.Count);
         }
 
         [Fact]

@@ -404,20 +404,21 @@ namespace FinalCutPro.Services
                 management123FinalCutPro.IDSelectedLanguageFlashcard123FinalCutPro = 1;
                 management123FinalCutPro.FirstBuild123FinalCutPro = true;
 
-                // These are the same interval defaults as in firstRunFinalCutPro, so change both
-                // together.
+                // These are the same interval and banner defaults as in firstRunFinalCutPro, so
+                // change both together.
                 management123FinalCutPro.ButtonAgain123FinalCutPro = 20;
                 management123FinalCutPro.ButtonGood123FinalCutPro = 7;
                 management123FinalCutPro.ButtonHard123FinalCutPro = 2;
                 management123FinalCutPro.ButtonObvious123FinalCutPro = 30;
+                management123FinalCutPro.BannerTimer = 1;
 
 
 
                 _contextFinalCutPro = App.GetContextFinalCutPro();
 
                 // Update on a new object marks every column modified. Row 1 must already exist,
-                // and firstRunFinalCutPro adds it. Any field not set above, BannerTimer included,
-                // is written back as its default.
+                // and firstRunFinalCutPro adds it. Any field not set above is written back as its
+                // default.
                 _contextFinalCutPro.Management123FinalCutPro.Update(management123FinalCutPro);
                 _contextFinalCutPro.SaveChanges();
 
