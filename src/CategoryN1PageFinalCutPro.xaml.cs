@@ -175,7 +175,7 @@ namespace FinalCutPro
 
             //system2
             if (row35.IDSelectedLanguageFlashcard123FinalCutPro ==
-                languageSystemFlashcard123FinalCutPro.IDLanguageQaA2FinalCutPro || i == languageSystemFlashcard123FinalCutPro.IDLanguageQaA2FinalCutPro)
+                languageSystemFlashcard123FinalCutPro.IDLanguageQaA2FinalCutPro)
             {
                 result1FinalCutPro = _contextFinalCutPro.QaALanguageSystem2FinalCutPro.AsQueryable()
                     .Where(x => x.TranslatedFinalCutPro == true).ToList().Cast<IQaALanguageFinalCutPro>().ToList();

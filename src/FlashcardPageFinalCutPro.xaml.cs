@@ -171,6 +171,7 @@ namespace FinalCutPro
             this._categoriesFinalCutPro = categoriesFinalCutPro;
 
             _productPopularArrayListFinalCutPro = new List<ProductFinalCutPro>();
+            _result1FinalCutPro = new List<Entity.IQaALanguageFinalCutPro>();
             // This is the next product id; ids start at 1, which the header test in the checkbox
             // handler depends on.
             var idfinalcutpro = 1;
@@ -208,9 +209,7 @@ namespace FinalCutPro
                 _statusFinalCutPro = listtablesystem123.ID1StatusFinalCutPro;
                 _numberCollectionFinalCutPro = 1;
             }
-            // idfinalcutpro is still 1 at this point, so this branch also runs whenever
-            // IDLanguageQaA2FinalCutPro is 1.
-            if (listmanagement123.IDSelectedLanguageFlashcard123FinalCutPro == listtablesystem123.IDLanguageQaA2FinalCutPro || idfinalcutpro == listtablesystem123.IDLanguageQaA2FinalCutPro)
+            if (listmanagement123.IDSelectedLanguageFlashcard123FinalCutPro == listtablesystem123.IDLanguageQaA2FinalCutPro)
             {
                 _result1FinalCutPro = _contextFinalCutPro.QaALanguageSystem2FinalCutPro.AsQueryable().Where(x => x.TranslatedFinalCutPro == true).Cast<IQaALanguageFinalCutPro>().ToList();
                 _contextFinalCutPro.QaALanguageSystem2FinalCutPro.Where(x => x.TranslatedFinalCutPro == true && x.FirstUsedFinalCutPro == false).ToList().ForEach(x =>
@@ -263,9 +262,8 @@ namespace FinalCutPro
             DateTime dateTimeButtonEasyFinalCutPro = DateTime.Now.AddDays(listmanagement123.ButtonGood123FinalCutPro);
             DateTime dateTimeButtonObviousFinalCutPro = DateTime.Now.AddDays(listmanagement123.ButtonObvious123FinalCutPro);
 
-            // User cards are appended after the system cards. If no branch above matched,
-            // _result1FinalCutPro keeps its contents from the previous call and gets the user
-            // cards appended again.
+            // User cards are appended after the system cards. If no branch above matched, they
+            // are the only cards.
             var aim = _contextFinalCutPro.QaALanguageUserFinalCutPro.ToList().Cast<Entity.IQaALanguageFinalCutPro>().ToList();
             _result1FinalCutPro.AddRange(aim);
 

@@ -148,8 +148,7 @@ namespace FinalCutPro
                 statusFinalCutPro = administrationFinalCutPro.ID1StatusFinalCutPro;
                 numberCollectionFinalCutPro = 1;
             }
-            if (managementFinalCutPro.IDSelectedLanguageFlashcard123FinalCutPro == administrationFinalCutPro.IDLanguageQaA2FinalCutPro
-                || itemNumFinalCutPro == administrationFinalCutPro.IDLanguageQaA2FinalCutPro)
+            if (managementFinalCutPro.IDSelectedLanguageFlashcard123FinalCutPro == administrationFinalCutPro.IDLanguageQaA2FinalCutPro)
             {
                 result1FinalCutPro = new List<IQaALanguageFinalCutPro>(_contextFinalCutPro.QaALanguageSystem2FinalCutPro.AsQueryable().Where(x => x.TranslatedFinalCutPro == true).Cast<IQaALanguageFinalCutPro>());
                 _contextFinalCutPro.QaALanguageSystem2FinalCutPro.AsQueryable().Where(x => x.TranslatedFinalCutPro == true && x.FirstUsedFinalCutPro == false).ToList().ForEach(x => x.FirstUsedFinalCutPro = true);

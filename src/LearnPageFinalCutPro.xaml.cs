@@ -136,6 +136,7 @@ namespace FinalCutPro
             _contextFinalCutPro.SaveChanges();
 
             productArrayListFinalCutPro = new List<ProductFinalCutPro>();
+            result1FinalCutPro = new List<IQaALanguageFinalCutPro>();
 
             var numberCollection = 1;
             _contextFinalCutPro = App.GetContextFinalCutPro();
@@ -162,7 +163,7 @@ namespace FinalCutPro
 
             }
 
-            if (management123.IDSelectedLanguageFlashcard123FinalCutPro == listTableSystem123.IDLanguageQaA2FinalCutPro || numberCollection == listTableSystem123.IDLanguageQaA2FinalCutPro)
+            if (management123.IDSelectedLanguageFlashcard123FinalCutPro == listTableSystem123.IDLanguageQaA2FinalCutPro)
             {
                 result1FinalCutPro = (_contextFinalCutPro.QaALanguageSystem2FinalCutPro.AsQueryable().Where(x => x.TranslatedFinalCutPro == true)).Cast<IQaALanguageFinalCutPro>().ToList();
 

@@ -173,7 +173,7 @@ namespace FinalCutPro
                 numberCollectionFinalCutPro = 1;
             }
 
-            if (management.IDSelectedLanguageFlashcard123FinalCutPro == listTableSystem.IDLanguageQaA2FinalCutPro || valueI == listTableSystem.IDLanguageQaA2FinalCutPro)
+            if (management.IDSelectedLanguageFlashcard123FinalCutPro == listTableSystem.IDLanguageQaA2FinalCutPro)
             {
                 result1FinalCutPro = _contextFinalCutPro.QaALanguageSystem2FinalCutPro.AsQueryable().Where(x => x.TranslatedFinalCutPro == true).Cast<IQaALanguageFinalCutPro>().ToList();
                 _contextFinalCutPro.QaALanguageSystem2FinalCutPro.Where(x => x.TranslatedFinalCutPro == true && x.FirstUsedFinalCutPro == false).ToList().ForEach(x => x.FirstUsedFinalCutPro = true);

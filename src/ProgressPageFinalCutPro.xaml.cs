@@ -39,8 +39,6 @@ namespace FinalCutPro
             categoriesFinalCutPro = _contextFinalCutPro.ListCategorySystemFinalCutPro.AsQueryable().ToList();
             _contextFinalCutPro.SaveChanges();
             productArrayListFinalCutPro = new List<ProductFinalCutPro>();
-            // Always 1. It is only read in the check for the second set.
-            int number0a1 = 1;
             _contextFinalCutPro = App.GetContextFinalCutPro();
             // Requires at least one row in both this table and the table read just below.
             // SingleOrDefault gives null on an empty table, and the comparisons that follow
@@ -64,9 +62,7 @@ namespace FinalCutPro
                 statusFinalCutPro = antecedentFinalCutPro.ID1StatusFinalCutPro;
                 numberCollectionFinalCutPro = 1;
             }
-            // The constant 1 in number0a1 is compared here as well, so the second set is also
-            // loaded whenever its ID equals 1, whatever the selection is.
-            if (management123FinalCutPro.IDSelectedLanguageFlashcard123FinalCutPro == antecedentFinalCutPro.IDLanguageQaA2FinalCutPro || number0a1 == antecedentFinalCutPro.IDLanguageQaA2FinalCutPro)
+            if (management123FinalCutPro.IDSelectedLanguageFlashcard123FinalCutPro == antecedentFinalCutPro.IDLanguageQaA2FinalCutPro)
             {
                 result1FinalCutPro = _contextFinalCutPro.QaALanguageSystem2FinalCutPro.AsQueryable().AsNoTracking().Where(x => x.TranslatedFinalCutPro == true).Cast<IQaALanguageFinalCutPro>().ToList();
                 // This second, tracked query is needed because the list above is loaded with

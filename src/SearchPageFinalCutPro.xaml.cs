@@ -56,13 +56,13 @@ namespace FinalCutPro
                 var selectedFinalCutPro = management.IDSelectedLanguageFlashcard123FinalCutPro;
 
                 // The table is chosen as LearnSelectPageFinalCutPro chooses it: when several slots
-                // match, the last one wins, and slot 2 also matches whenever it holds language 1.
+                // match, the last one wins.
                 // No match leaves only My Collection.
                 var cardsFinalCutPro =
                     selectedFinalCutPro == listTableSystem.IDLanguageQaA5FinalCutPro ? _contextFinalCutPro.QaALanguageSystem5FinalCutPro.Where(x => x.TranslatedFinalCutPro == true).ToList<IQaALanguageFinalCutPro>() :
                     selectedFinalCutPro == listTableSystem.IDLanguageQaA4FinalCutPro ? _contextFinalCutPro.QaALanguageSystem4FinalCutPro.Where(x => x.TranslatedFinalCutPro == true).ToList<IQaALanguageFinalCutPro>() :
                     selectedFinalCutPro == listTableSystem.IDLanguageQaA3FinalCutPro ? _contextFinalCutPro.QaALanguageSystem3FinalCutPro.Where(x => x.TranslatedFinalCutPro == true).ToList<IQaALanguageFinalCutPro>() :
-                    selectedFinalCutPro == listTableSystem.IDLanguageQaA2FinalCutPro || 1 == listTableSystem.IDLanguageQaA2FinalCutPro ? _contextFinalCutPro.QaALanguageSystem2FinalCutPro.Where(x => x.TranslatedFinalCutPro == true).ToList<IQaALanguageFinalCutPro>() :
+                    selectedFinalCutPro == listTableSystem.IDLanguageQaA2FinalCutPro ? _contextFinalCutPro.QaALanguageSystem2FinalCutPro.Where(x => x.TranslatedFinalCutPro == true).ToList<IQaALanguageFinalCutPro>() :
                     selectedFinalCutPro == listTableSystem.IDENGQaA1FinalCutPro ? _contextFinalCutPro.QaALanguageEngSystemFinalCutPro.Where(x => x.TranslatedFinalCutPro == true).ToList<IQaALanguageFinalCutPro>() :
                     new List<IQaALanguageFinalCutPro>();
                 cardsFinalCutPro.AddRange(_contextFinalCutPro.QaALanguageUserFinalCutPro.ToList());

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -124,6 +125,51 @@ namespace FinalCutPro.Tests
                 server.Kill();
                 Environment.SetEnvironmentVariable("FINALCUTPRO_TRANSLATE_URL", null);
             }
+        }
+
+        [Fact]
+        public void AFlashcardLanguageInNoSlotGetsNoSlotsCardsEvenWhenSlot2HoldsEnglish()
+        {
+            Start();
+            using (var db = Db())
+            {
+                db.ListTableSystem123FinalCutPro.Single().IDLanguageQaA2FinalCutPro = 1;
+                foreach (var card in db.QaALanguageSystem2FinalCutPro)
+                {
+                    card.QuestionFinalCutPro = card.AnswerFinalCutPro = "timeline";
+                    card.TranslatedFinalCutPro = true;
+                }
+                db.Management123FinalCutPro.Single().IDSelectedLanguageFlashcard123FinalCutPro = 3;
+                db.SaveChanges();
+            }
+            var texts = App.LanguageMenuApp123FinalCutPro;
+            void Home() => Phone.App.MainPage = new MainPageFinalCutPro();
+            IEnumerable<string> Counts() => Phone.Elements(Shown).OfType<Label>().Where(l => l.Text?.StartsWith(texts.LabelQuantity123FinalCutPro + ":") == true).Select(l => l.Text.Split(':')[1].Trim().Split(' ')[0]);
+            void AllZero(IEnumerable<object> counts) { Assert.NotEmpty(counts); Assert.All(counts, count => Assert.Equal("0", count.ToString())); }
+            var categories = new List<Entity.ListCategorySystemFinalCutPro> { new Entity.ListCategorySystemFinalCutPro { NameFinalCutPro = "Editing" } };
+
+            Tap(texts.MenuLearn123FinalCutPro);
+            AllZero(Counts());
+            Home();
+            Tap(texts.MenuFlashcards123FinalCutPro);
+            AllZero(Counts());
+            Home();
+            Tap(texts.MenuCategory1_123FinalCutPro);
+            AllZero(Phone.Rows(List()).Select(row => row.Split(':', '|')[1].Trim()));
+            Home();
+            Tap(texts.MenuProgress123FinalCutPro);
+            AllZero(Named<Microcharts.Forms.ChartView>("Chart0FinalCutPro").Chart.Entries.Select(e => (object)e.Value));
+            Home();
+            Tap(texts.MenuSearch123FinalCutPro);
+            Named<Entry>("entrySearchFinalCutPro").Text = "timeline";
+            Tap("btSearchFinalCutPro");
+            Assert.Empty(Phone.Rows(List()));
+            Shown.Navigation.PushAsync(new LearnPageFinalCutPro(categories));
+            AllZero(Counts());
+            Shown.Navigation.PushAsync(new FlashcardPageFinalCutPro(categories));
+            AllZero(Counts());
+            using (var db = Db())
+                Assert.DoesNotContain(db.QaALanguageSystem2FinalCutPro, card => card.FirstUsedFinalCutPro);
         }
 
         static void Until(Func<bool> done)
