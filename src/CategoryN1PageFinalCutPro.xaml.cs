@@ -297,7 +297,10 @@ namespace FinalCutPro
 
         public async void lvItemTapped(object sender, ItemTappedEventArgs e)
         {
-            if (openFinalCutPro == 0)
+            // Every tap counts before anything is awaited, but OnAppearing resets the counter to
+            // 0, so only the first tap after the page appears can open a category. Later taps are
+            // ignored until the page shows again, which keeps a second page from being pushed.
+            if (openFinalCutPro++ == 0)
             {
                 var listView = (ListView)sender;
                 var myItemFinalCutPro = (ProductFinalCutPro)listView.SelectedItem;
@@ -324,10 +327,6 @@ namespace FinalCutPro
         numberCollectionFinalCutPro, delete11111FinalCutPro));
                 }
             }
-            // Every tap counts, but OnAppearing resets the counter to 0, so only the first tap
-            // after the page appears can open a category. Later taps are ignored until the page
-            // shows again, which keeps a second page from being pushed.
-            openFinalCutPro++;
 
         }
     }

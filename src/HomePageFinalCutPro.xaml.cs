@@ -107,8 +107,8 @@ namespace FinalCutPro
                 }
                 if (Answer)
                 {
-                    // Only a Yes answer closes the window. No leaves the user on this page.
-                    Process.GetCurrentProcess().CloseMainWindow();
+                    // Only a Yes answer closes the app. No leaves the user on this page.
+                    Application.Current.Quit();
                 }
             });
 			// Returning true consumes the back press, so the page is not popped before the user

@@ -132,11 +132,8 @@ namespace FinalCutPro
          contextFinalCutPro = App.GetContextFinalCutPro();
          Management123FinalCutPro management123FinalCutPro = contextFinalCutPro.Management123FinalCutPro.AsNoTracking().ToList().AsEnumerable().Take(1).ToList().SingleOrDefault(); contextFinalCutPro.SaveChanges();
          pickerFinalCutPro.SelectedIndex = languageSelect.FindIndex(x => x.IDLanguage123FinalCutPro == management123FinalCutPro.IDSelectedLanguageMenu123FinalCutPro);
-         return languageSelect.Select(x =>
-         {
-            x.NameLanguageEngFinalCutPro = x.NameLanguageEngFinalCutPro + " [" + x.NameLanguageFinalCutPro + "]";
-            return x;
-         }).ToList();
+         // The names already carry their native suffix, added once per language above.
+         return languageSelect;
       }
 
       /// <summary>
@@ -479,11 +476,9 @@ namespace FinalCutPro
             if (s3 != null) { query.Add(s3); }
             if (s4 != null) { query.Add(s4); }
             if (s5 != null) { query.Add(s5); }
-            JobListFinalCutPro = query.Select(x =>
-            {
-               x.NameLanguageEngFinalCutPro = x.NameLanguageEngFinalCutPro + " [" + x.NameLanguageFinalCutPro + "]";
-               return x;
-            }).ToList();
+            // A language chosen in several slots is one instance, so it gets its native name once.
+            query.Distinct().ToList().ForEach(x => x.NameLanguageEngFinalCutPro = x.NameLanguageEngFinalCutPro + " [" + x.NameLanguageFinalCutPro + "]");
+            JobListFinalCutPro = query;
 
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
          }

@@ -183,6 +183,8 @@ namespace FinalCutPro
                 _contextFinalCutPro.QaALanguageUserFinalCutPro.Update(qaALanguage);
             }
             _contextFinalCutPro.SaveChanges();
+            // Once stored, the card is no longer new: saving it again from this page updates it.
+            newQA = false;
             await Navigation.PushAsync(new ManagementFlashcardPageFinalCutPro());
         }
     }

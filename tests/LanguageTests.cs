@@ -170,6 +170,9 @@ namespace FinalCutPro.Tests
             AllZero(Counts());
             using (var db = Db())
                 Assert.DoesNotContain(db.QaALanguageSystem2FinalCutPro, card => card.FirstUsedFinalCutPro);
+            Home();
+            Tap(texts.MenuLanguage123FinalCutPro);
+            Assert.Equal(new[] { "English [English]", "English [English]" }, Named<Picker>("pickerFlashcardFinalCutPro").Items);
         }
 
         static void Until(Func<bool> done)

@@ -111,6 +111,9 @@ namespace FinalCutPro.Tests
             Assert.Equal(new[] { "What is a J-cut?" }, Phone.Rows(List()));
             using (var db = Db())
                 Assert.Equal("My Collection", db.QaALanguageUserFinalCutPro.Single().CategoryFinalCutPro);
+            Phone.Back();
+            Tap("btSave");
+            Assert.Equal(new[] { "What is a J-cut?" }, Phone.Rows(List()));
 
             Phone.TapRow(List(), 0);
             Assert.Equal("Audio leads the video.", Named<Editor>("editorAnswer").Text);

@@ -88,7 +88,7 @@ namespace FinalCutPro.Translation
                         var t2 = t[countFinalCutPro - 2];
 
                         // Prefers the second-to-last element and falls back to the last one.
-                        if (t2 != null)
+                        if (t2 != null && t2.Type != JTokenType.Null)
                         {
                             translatedTextTranscriptionFinalCutPro = (string)t2;
                         }
