@@ -106,9 +106,9 @@ namespace FinalCutPro
                 int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async delegate
                 {
-                    // This timer fires every 10 seconds until the page disappears or appears again. Each tick reads
-                    // BannerTimer again through App.GetContextFinalCutPro() so that changes made
-                    // elsewhere reach the banner.
+                    // This timer fires every 10 seconds until the page disappears or appears
+                    // again. Each tick reads BannerTimer again through App.GetContextFinalCutPro()
+                    // so that changes made elsewhere reach the banner.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
                         Console.WriteLine(" 10 SECOND INTERVAL: " + _contextFinalCutPro.Management123FinalCutPro.ToList().Take(1).SingleOrDefault().BannerTimer.ToString());
