@@ -99,9 +99,9 @@ namespace FinalCutPro
                 _ = Task.Run(async () =>
 	            {
 
-	                // The callback runs every 10 seconds until the page disappears or appears again. Each pass takes
-	                // a fresh context and rereads the timer row, so the banner follows the stored
-	                // value.
+	                // The callback runs every 10 seconds until the page disappears or appears
+	                // again. Each pass takes a fresh context and rereads the timer row, so the
+	                // banner follows the stored value.
 	                Device.StartTimer(TimeSpan.FromSeconds(10), () => {
 	                    System.Console.WriteLine(" 10 SECOND INTERVAL: " + _contextFinalCutPro.Management123FinalCutPro.ToList().Take(1).SingleOrDefault().BannerTimer.ToString() );
 	                    _contextFinalCutPro.SaveChanges();

@@ -92,8 +92,8 @@ namespace FinalCutPro
                 int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(() =>
                 {
-                    // The callback repeats every 10 seconds until the page disappears or appears again. Each pass opens a
-                    // fresh context to read the current BannerTimer.
+                    // The callback repeats every 10 seconds until the page disappears or appears
+                    // again. Each pass opens a fresh context to read the current BannerTimer.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
 

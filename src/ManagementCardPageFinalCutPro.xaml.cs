@@ -84,8 +84,9 @@ namespace FinalCutPro
                 int bannerCheck = ++bannerCheckFinalCutPro;
                 Task.Run(async () =>
                 {
-                    // This callback repeats every ten seconds until the page disappears or appears again. A fresh
-                    // context is fetched on each tick so that values saved elsewhere are seen.
+                    // This callback repeats every ten seconds until the page disappears or appears
+                    // again. A fresh context is fetched on each tick so that values saved elsewhere
+                    // are seen.
                     Device.StartTimer(TimeSpan.FromSeconds(10), () =>
                     {
                         Console.WriteLine(" 10 SECOND INTERVAL: " + _contextFinalCutPro.Management123FinalCutPro.ToList().Take(1).SingleOrDefault().BannerTimer.ToString());
