@@ -34,5 +34,12 @@ namespace FinalCutPro.Tests
         protected static void Tap(string buttonNameOrText) => Phone.Tap(Named<Button>(buttonNameOrText));
 
         protected static ListView List() => Phone.Elements(Shown).OfType<ListView>().First();
+
+        /// <summary>How many of the app's timers with this interval are running.</summary>
+        protected static int TimersOf(int seconds)
+        {
+            lock (Phone.Timers)
+                return Phone.Timers.Count(t => t.Interval == TimeSpan.FromSeconds(seconds));
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Linq;
 using System.Threading;
 using Host;
 using Xamarin.Essentials;
@@ -60,17 +59,11 @@ namespace FinalCutPro.Tests
             Start();
             Phone.App.SendSleep();
             Check(1);
-            Assert.Equal(0, Checks());
+            Assert.Equal(0, TimersOf(30));
 
             Phone.App.SendResume();
 
-            Assert.Equal(1, Checks());
-        }
-
-        static int Checks()
-        {
-            lock (Phone.Timers)
-                return Phone.Timers.Count(t => t.Interval == TimeSpan.FromSeconds(30));
+            Assert.Equal(1, TimersOf(30));
         }
 
         /// <summary>Runs the app's 30 s connectivity check the given number of times.</summary>

@@ -48,12 +48,6 @@ namespace FinalCutPro.Tests
 
         static void WaitFor(Func<bool> condition) => Assert.True(SpinWait.SpinUntil(condition, 10000));
 
-        static int TimersOf(int seconds)
-        {
-            lock (Phone.Timers)
-                return Phone.Timers.Count(t => t.Interval == TimeSpan.FromSeconds(seconds));
-        }
-
         [Fact]
         public void LearnListsCategoriesThenDueGroupsThenCardsOneAtATime()
         {
